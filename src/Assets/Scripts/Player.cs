@@ -52,7 +52,7 @@ public class Player : MonoBehaviour
                 _pause = false;
                 map.SetActive(false);
             }
-
+            script_pause.pause = _pause;
         }
     }
     void OnTriggerEnter(Collider col)
