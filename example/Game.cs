@@ -110,7 +110,7 @@ public class Game
             var portal = Make("portal").AddComponent<Emergency_portal>();
             portal._out = Make("portal out");
             portal._out.transform.position = new Vector3(10, 0, 10);
-            buttons["Close"] = (preface.preface, () => { preface.Close_Pref(preface.preface); pause.preface_off_buttob(); });
+            buttons["Close"] = (preface.preface, () => { preface.Close_Pref(preface.preface); pause.preface_off_button(); });
             buttons["Resume"] = (menu, pause.menu_off);
         }
         if (name != "Menu")

@@ -40,7 +40,7 @@ public class Pause_script : MonoBehaviour
         }
 
     }
-    public void preface_off_buttob()
+    public void preface_off_button()
     {
         pause = false;
     }
