@@ -1,4 +1,4 @@
-// The game's jobs (shared/DESIGN.md), played through the example's scenes and commands.
+// The game's jobs, played through the example's scenes and commands.
 using System;
 using System.IO;
 using UnityEngine;
